@@ -569,11 +569,11 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same assignment loop as alo, but each source element is passed through asl first.
+    /// Same assignment loop as alo, but each source element is passed through aps first.
     /// </summary>
     internal static unsafe FontAssetMap* ams(FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003) {
         while (_First != _Last) {
-            are(_Dest, asl(_First));
+            are(_Dest, aps(_First));
             _Dest = (FontAssetMap*)((nint)_Dest + 144);
             _First = (FontAssetMap*)((nint)_First + 144);
         }
@@ -661,7 +661,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe std.kh* aqt(std.kh* pair, std.gr* _Val1, bool* _Val2) {
-        asy((std.kr*)pair, asw(_Val1), asx(_Val2));
+        aov((std.kr*)pair, aqz(_Val1), ara(_Val2));
         return pair;
     }
 
@@ -674,7 +674,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe std.ki* aqw(std.ki* pair, std.gu* _Val1, bool* _Val2) {
-        ata((std.ks*)pair, asz(_Val1), asx(_Val2));
+        aoy((std.ks*)pair, arb(_Val1), ara(_Val2));
         return pair;
     }
 
@@ -699,7 +699,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe std.kq* arc(std.kq* pair, std.hb* _Val1, bool* _Val2) {
-        atc((std.kt*)pair, atb(_Val1), asx(_Val2));
+        aph((std.kt*)pair, ard(_Val1), ara(_Val2));
         return pair;
     }
 
@@ -779,23 +779,23 @@ internal unsafe partial class Module1
             } else if (xp(_Right) <= xp(vector)) {
                 AssetMapOption* newLast = atd(*rightFirst, *rightLast, *first);
                 afi(vector, newLast, *last);
-                *last = (AssetMapOption*)((nint)*first + (nint)(xp(_Right) * 88u));
+                *last = (AssetMapOption*)((nint)(*first) + (nint)(xp(_Right) * 88u));
             } else if (xp(_Right) <= afg(vector)) {
-                AssetMapOption* middle = (AssetMapOption*)((nint)*rightFirst + (nint)(xp(vector) * 88u));
+                AssetMapOption* middle = (AssetMapOption*)((nint)(*rightFirst) + (nint)(xp(vector) * 88u));
                 atd(*rightFirst, middle, *first);
-                *last = ate(vector, middle, *rightLast, *last);
+                *last = amo(vector, middle, *rightLast, *last);
             } else {
                 // When the source exceeds capacity, the old elements are destroyed and the storage
                 // is freed before new storage is requested. The element count passed to the free
                 // is the capacity, (end - first) / 88.
                 if (*first != null) {
                     afi(vector, *first, *last);
-                    afl((std.hj*)((nint)vector + 12), *first, (uint)(((nint)*end - (nint)*first) / 88));
+                    afl((std.hj*)((nint)vector + 12), *first, (uint)(((nint)(*end) - (nint)(*first)) / 88));
                 }
                 // Elements are only copied in if aau succeeds in obtaining storage for the source
                 // count.
                 if (aau(vector, xp(_Right))) {
-                    *last = ate(vector, *rightFirst, *rightLast, *first);
+                    *last = amo(vector, *rightFirst, *rightLast, *first);
                 }
             }
         }
@@ -831,7 +831,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe void asd(std.jr* _Alval, std.hc* _Pdest, std.hc* _Src) {
-        atm(_Alval, _Pdest, apy(_Src));
+        asv(_Alval, _Pdest, apy(_Src));
     }
 
     internal static unsafe void ase(std.hn* _Alval, FontAssetMap* _Pdest) {
