@@ -49,7 +49,7 @@ internal unsafe partial class Module1
         return (AssetMapOption*)((nint)_Dest + (nint)count);
     }
 
-    internal static unsafe AssetMapOption* ash(AssetMapOption* _First, AssetMapOption* _Last, AssetMapOption* _Dest, std.hj* _Al, AssetMapOption* pointer, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal static unsafe AssetMapOption* ash(AssetMapOption* _First, AssetMapOption* _Last, AssetMapOption* _Dest, std.hj* _Al, AssetMapOption* pointer, std._Nonscalar_ptr_iterator_tag tag) {
         return atd(_First, _Last, _Dest);
     }
 
@@ -117,7 +117,7 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static unsafe FontAssetMap* ask(FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Dest, std.hn* _Al, FontAssetMap* pointer, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal static unsafe FontAssetMap* ask(FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Dest, std.hn* _Al, FontAssetMap* pointer, std._Nonscalar_ptr_iterator_tag tag) {
         while (_First != _Last) {
             anx(_Al, _Dest, _First);
             _Dest = (FontAssetMap*)((nint)_Dest + 144);
@@ -126,8 +126,8 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static unsafe FontAssetMap* arw(FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Dest, std.hn* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003) {
-        return ask(_First, _Last, _Dest, _Al, asj(_First), __unnamed003);
+    internal static unsafe FontAssetMap* arw(FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Dest, std.hn* _Al, std._Nonscalar_ptr_iterator_tag tag) {
+        return ask(_First, _Last, _Dest, _Al, asj(_First), tag);
     }
 
     /// <summary>
@@ -157,7 +157,7 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static unsafe OnlineResourcePair* aso(OnlineResourcePair* _First, OnlineResourcePair* _Last, OnlineResourcePair* _Dest, std.hr* _Al, OnlineResourcePair* pointer, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal static unsafe OnlineResourcePair* aso(OnlineResourcePair* _First, OnlineResourcePair* _Last, OnlineResourcePair* _Dest, std.hr* _Al, OnlineResourcePair* pointer, std._Nonscalar_ptr_iterator_tag tag) {
         while (_First != _Last) {
             alz(_Al, _Dest, _First);
             _Dest = (OnlineResourcePair*)((nint)_Dest + 56);
@@ -184,7 +184,7 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static unsafe CopyResourcesManualPair* asr(CopyResourcesManualPair* _First, CopyResourcesManualPair* _Last, CopyResourcesManualPair* _Dest, std.ht* _Al, CopyResourcesManualPair* pointer, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal static unsafe CopyResourcesManualPair* asr(CopyResourcesManualPair* _First, CopyResourcesManualPair* _Last, CopyResourcesManualPair* _Dest, std.ht* _Al, CopyResourcesManualPair* pointer, std._Nonscalar_ptr_iterator_tag tag) {
         while (_First != _Last) {
             amd(_Al, _Dest, _First);
             _Dest = (CopyResourcesManualPair*)((nint)_Dest + 56);

@@ -479,7 +479,7 @@ internal unsafe partial class Module1
     /// Copies the range [_First, _Last) into _Dest by assignment, stepping 144 bytes per element.
     /// It returns the end of the written range.
     /// </summary>
-    internal static unsafe FontAssetMap* alo(FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal static unsafe FontAssetMap* alo(FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Dest, std._Nonscalar_ptr_iterator_tag tag) {
         while (_First != _Last) {
             are(_Dest, _First);
             _Dest = (FontAssetMap*)((nint)_Dest + 144);
@@ -523,7 +523,7 @@ internal unsafe partial class Module1
     /// Destroys each element of [_First, _Last) through the allocator without freeing the storage.
     /// The stride is 144 bytes, sizeof FontAssetMap.
     /// </summary>
-    internal static unsafe void amh(FontAssetMap* _First, FontAssetMap* _Last, std.hn* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal static unsafe void amh(FontAssetMap* _First, FontAssetMap* _Last, std.hn* _Al, std._Nonscalar_ptr_iterator_tag tag) {
         while (_First != _Last) {
             ase(_Al, _First);
             _First = (FontAssetMap*)((nint)_First + 144);
@@ -537,7 +537,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroys strings in place, with a stride of 28 bytes.
     /// </summary>
-    internal static unsafe void amn(std.ct* _First, std.ct* _Last, std.hh* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal static unsafe void amn(std.ct* _First, std.ct* _Last, std.hh* _Al, std._Nonscalar_ptr_iterator_tag tag) {
         while (_First != _Last) {
             asf(_Al, _First);
             _First = (std.ct*)((nint)_First + 28);
@@ -556,7 +556,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroys AssetMapOption elements in place, with a stride of 88 bytes.
     /// </summary>
-    internal static unsafe void amp(AssetMapOption* _First, AssetMapOption* _Last, std.hj* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal static unsafe void amp(AssetMapOption* _First, AssetMapOption* _Last, std.hj* _Al, std._Nonscalar_ptr_iterator_tag tag) {
         while (_First != _Last) {
             asi(_Al, _First);
             _First = (AssetMapOption*)((nint)_First + 88);
@@ -571,7 +571,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Same assignment loop as alo, but each source element is passed through aps first.
     /// </summary>
-    internal static unsafe FontAssetMap* ams(FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal static unsafe FontAssetMap* ams(FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Dest, std._Nonscalar_ptr_iterator_tag tag) {
         while (_First != _Last) {
             are(_Dest, aps(_First));
             _Dest = (FontAssetMap*)((nint)_Dest + 144);
@@ -587,7 +587,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroys TextAssetMap elements in place, with a stride of 292 bytes.
     /// </summary>
-    internal static unsafe void amu(TextAssetMap* _First, TextAssetMap* _Last, std.hp* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal static unsafe void amu(TextAssetMap* _First, TextAssetMap* _Last, std.hp* _Al, std._Nonscalar_ptr_iterator_tag tag) {
         while (_First != _Last) {
             asm(_Al, _First);
             _First = (TextAssetMap*)((nint)_First + 292);
@@ -606,7 +606,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroys OnlineResourcePair elements in place, with a stride of 56 bytes.
     /// </summary>
-    internal static unsafe void amx(OnlineResourcePair* _First, OnlineResourcePair* _Last, std.hr* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal static unsafe void amx(OnlineResourcePair* _First, OnlineResourcePair* _Last, std.hr* _Al, std._Nonscalar_ptr_iterator_tag tag) {
         while (_First != _Last) {
             asp(_Al, _First);
             _First = (OnlineResourcePair*)((nint)_First + 56);
@@ -625,7 +625,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroys CopyResourcesManualPair elements in place, with a stride of 56 bytes.
     /// </summary>
-    internal static unsafe void ana(CopyResourcesManualPair* _First, CopyResourcesManualPair* _Last, std.ht* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal static unsafe void ana(CopyResourcesManualPair* _First, CopyResourcesManualPair* _Last, std.ht* _Al, std._Nonscalar_ptr_iterator_tag tag) {
         while (_First != _Last) {
             ass(_Al, _First);
             _First = (CopyResourcesManualPair*)((nint)_First + 56);
