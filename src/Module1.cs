@@ -70,8 +70,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe void amh(FontAssetMap* _First, FontAssetMap* _Last, std.hn* _Al) {
-        std._Nonscalar_ptr_iterator_tag tag = apq(_First, _Last);
-        amh(_First, _Last, _Al, tag);
+        amh(_First, _Last, _Al, apq(_First, _Last));
     }
 
     internal static unsafe std.ct* ami(std.gs* _Val) {
@@ -98,8 +97,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe void amn(std.ct* _First, std.ct* _Last, std.hh* _Al) {
-        std._Nonscalar_ptr_iterator_tag tag = aqc(_First, _Last);
-        amn(_First, _Last, _Al, tag);
+        amn(_First, _Last, _Al, aqc(_First, _Last));
     }
 
     internal static unsafe AssetMapOption* amo(std.db* vector, AssetMapOption* _First, AssetMapOption* _Last, AssetMapOption* _Ptr) {
@@ -107,8 +105,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe void amp(AssetMapOption* _First, AssetMapOption* _Last, std.hj* _Al) {
-        std._Nonscalar_ptr_iterator_tag tag = aqe(_First, _Last);
-        amp(_First, _Last, _Al, tag);
+        amp(_First, _Last, _Al, aqe(_First, _Last));
     }
 
     internal static unsafe FontAssetMap* amr(std.gb* vector, FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Ptr) {
@@ -116,13 +113,11 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe FontAssetMap* ams(FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Dest) {
-        std._Nonscalar_ptr_iterator_tag tag = apq(_First, _Dest);
-        return ams(_First, _Last, _Dest, tag);
+        return ams(_First, _Last, _Dest, apq(_First, _Dest));
     }
 
     internal static unsafe void amu(TextAssetMap* _First, TextAssetMap* _Last, std.hp* _Al) {
-        std._Nonscalar_ptr_iterator_tag tag = aqg(_First, _Last);
-        amu(_First, _Last, _Al, tag);
+        amu(_First, _Last, _Al, aqg(_First, _Last));
     }
 
     internal static unsafe OnlineResourcePair* amw(std.dl* vector, OnlineResourcePair* _First, OnlineResourcePair* _Last, OnlineResourcePair* _Ptr) {
@@ -130,8 +125,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe void amx(OnlineResourcePair* _First, OnlineResourcePair* _Last, std.hr* _Al) {
-        std._Nonscalar_ptr_iterator_tag tag = aqi(_First, _Last);
-        amx(_First, _Last, _Al, tag);
+        amx(_First, _Last, _Al, aqi(_First, _Last));
     }
 
     internal static unsafe CopyResourcesManualPair* amz(std.dm* vector, CopyResourcesManualPair* _First, CopyResourcesManualPair* _Last, CopyResourcesManualPair* _Ptr) {
@@ -139,8 +133,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe void ana(CopyResourcesManualPair* _First, CopyResourcesManualPair* _Last, std.ht* _Al) {
-        std._Nonscalar_ptr_iterator_tag tag = aqk(_First, _Last);
-        ana(_First, _Last, _Al, tag);
+        ana(_First, _Last, _Al, aqk(_First, _Last));
     }
 
     internal static unsafe std.gs* ane(std.gs* _Val) {
@@ -489,8 +482,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe FontAssetMap* apr(FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Dest, std.hn* _Al) {
-        std._Nonscalar_ptr_iterator_tag tag = apq(_First, _Dest);
-        return arw(_First, _Last, _Dest, _Al, tag);
+        return arw(_First, _Last, _Dest, _Al, apq(_First, _Dest));
     }
 
     internal static unsafe FontAssetMap* aps(FontAssetMap* _Arg) {
@@ -545,8 +537,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe AssetMapOption* aqd(AssetMapOption* _First, AssetMapOption* _Last, AssetMapOption* _Dest, std.hj* _Al) {
-        std._Nonscalar_ptr_iterator_tag tag = aqe(_First, _Dest);
-        return ash(_First, _Last, _Dest, _Al, asg(_First), tag);
+        return ash(_First, _Last, _Dest, _Al, asg(_First), aqe(_First, _Dest));
     }
 
     internal static unsafe std._Nonscalar_ptr_iterator_tag aqe(AssetMapOption* first, AssetMapOption* second) {
@@ -564,8 +555,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe FontAssetMap* aqf(FontAssetMap* _First, FontAssetMap* _Last, FontAssetMap* _Dest, std.hn* _Al) {
-        std._Nonscalar_ptr_iterator_tag tag = apq(_First, _Dest);
-        return ask(_First, _Last, _Dest, _Al, asj(_First), tag);
+        return ask(_First, _Last, _Dest, _Al, asj(_First), apq(_First, _Dest));
     }
 
     /// <summary>
@@ -595,8 +585,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe OnlineResourcePair* aqh(OnlineResourcePair* _First, OnlineResourcePair* _Last, OnlineResourcePair* _Dest, std.hr* _Al) {
-        std._Nonscalar_ptr_iterator_tag tag = aqi(_First, _Dest);
-        return aso(_First, _Last, _Dest, _Al, asn(_First), tag);
+        return aso(_First, _Last, _Dest, _Al, asn(_First), aqi(_First, _Dest));
     }
 
     internal static unsafe std._Nonscalar_ptr_iterator_tag aqi(OnlineResourcePair* first, OnlineResourcePair* second) {
@@ -614,8 +603,7 @@ internal unsafe partial class Module1
     }
 
     internal static unsafe CopyResourcesManualPair* aqj(CopyResourcesManualPair* _First, CopyResourcesManualPair* _Last, CopyResourcesManualPair* _Dest, std.ht* _Al) {
-        std._Nonscalar_ptr_iterator_tag tag = aqk(_First, _Dest);
-        return asr(_First, _Last, _Dest, _Al, asq(_First), tag);
+        return asr(_First, _Last, _Dest, _Al, asq(_First), aqk(_First, _Dest));
     }
 
     internal static unsafe std._Nonscalar_ptr_iterator_tag aqk(CopyResourcesManualPair* first, CopyResourcesManualPair* second) {
