@@ -261,7 +261,7 @@ internal unsafe partial class Module1
         // Only the shorter of the two lengths is compared character by character. Any difference
         // in length is settled afterwards.
         uint compareCount = _N0 < _Count ? _N0 : _Count;
-        int compared = uj((char*)aak(text) + _Off, _Ptr, compareCount);
+        int compared = uj(aak(text) + _Off, _Ptr, compareCount);
         if (compared != 0) {
             return compared;
         }
@@ -719,25 +719,25 @@ internal unsafe partial class Module1
     internal static unsafe void* arf(std.gs* target, uint flags) {
         ari(target);
         if ((flags & 1u) != 0u) {
-            delete((void*)target);
+            delete(target);
         }
-        return (void*)target;
+        return target;
     }
 
     internal static unsafe void* arg(std.gv* target, uint flags) {
         arj(target);
         if ((flags & 1u) != 0u) {
-            delete((void*)target);
+            delete(target);
         }
-        return (void*)target;
+        return target;
     }
 
     internal static unsafe void* arh(std.hc* target, uint flags) {
         zy(target);
         if ((flags & 1u) != 0u) {
-            delete((void*)target);
+            delete(target);
         }
-        return (void*)target;
+        return target;
     }
 
     internal static unsafe void ari(std.gs* target) {
