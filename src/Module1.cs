@@ -408,8 +408,8 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Upper bound on how many tree nodes can be allocated. The fixed value corresponds to the
-    /// largest 32-bit byte count divided by the node size, and the guard never lets it fall below
-    /// 1.
+    /// largest 32-bit byte count divided by the 84-byte size of a value, and the guard never lets it
+    /// fall below 1.
     /// </summary>
     internal static unsafe uint apd(std.jd* allocator) {
         uint maxCount = 51130563u;
@@ -713,7 +713,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Destroys the object. Bit 1 of flags also frees its memory; callers here pass 0, so they
+    /// Destroys the object. The low bit of flags also frees its memory; callers here pass 0, so they
     /// destroy in place only.
     /// </summary>
     internal static unsafe void* arf(std.gs* target, uint flags) {
